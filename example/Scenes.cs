@@ -72,8 +72,8 @@ public static class Scenes
 
         var playerObject = Box("player", 0f, 0.5f, 1f, 1f, false);
         player = playerObject.AddComponent<movement>();
-        player.walkspeed = 300f;
-        player.runspeed = 600f;
+        player.walkspeed = 5f;
+        player.runspeed = 10f;
         player.jumpstrength = 8f;
         player.whatIsGround = 1 << groundLayer;
         playerObject.AddComponent<Rigidbody2D>();

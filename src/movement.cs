@@ -23,14 +23,14 @@ public class movement : MonoBehaviour
     public void WalkThisCharacter()
     {
         horizontalMotion = walkspeed;
-        // Speed is scaled by Time.deltaTime but assigned as a velocity, so the actual speed
-        // changes with frame rate. Vertical velocity is kept.
-        GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponentInChildren<facing>().facingNumber * horizontalMotion * Time.deltaTime, GetComponent<Rigidbody2D>().velocity.y);
+        // Speed is assigned as a velocity, so it does not change with frame rate. Vertical
+        // velocity is kept.
+        GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponentInChildren<facing>().facingNumber * horizontalMotion, GetComponent<Rigidbody2D>().velocity.y);
     }
     public void RunThisCharacter()
     {
         horizontalMotion = runspeed;
-        GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponentInChildren<facing>().facingNumber * horizontalMotion * Time.deltaTime, GetComponent<Rigidbody2D>().velocity.y);
+        GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponentInChildren<facing>().facingNumber * horizontalMotion, GetComponent<Rigidbody2D>().velocity.y);
     }
     /// <summary>
     /// With no horizontal input the jump is straight up; otherwise it uses the last
@@ -40,7 +40,7 @@ public class movement : MonoBehaviour
     {
         if (isMovingHorizontal == true)
         {
-            GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponentInChildren<facing>().facingNumber * horizontalMotion * Time.deltaTime, jumpstrength);
+            GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponentInChildren<facing>().facingNumber * horizontalMotion, jumpstrength);
         }
         else
         {
@@ -52,7 +52,7 @@ public class movement : MonoBehaviour
     public void FallThisCharacter()
     {
         // Sets the upward velocity to jumpstrength, not a downward one.
-        GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponentInChildren<facing>().facingNumber * walkspeed * Time.deltaTime, jumpstrength);
+        GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponentInChildren<facing>().facingNumber * walkspeed, jumpstrength);
     }
     
 }

@@ -11,6 +11,7 @@ public class whiteground : MonoBehaviour
     public float hidespeed;
 
     private bool isrevealed;
+    private int insideCount;
     private float revealTimer;
     public float revealTimerMax;
 
@@ -54,25 +55,26 @@ public class whiteground : MonoBehaviour
 
     public void OnTriggerEnter2D(Collider2D other)
     {
+        insideCount++;
         isrevealed = true;
         // A new coroutine starts on each entry, but the isRevealing flag makes extra ones return
-        // at once.
+        // once they have reset the timer.
         StartCoroutine(RevealSelf());
     }
 
     public void OnTriggerExit2D(Collider2D other)
     {
-        isrevealed = false;
+        isrevealed = --insideCount > 0;
     }
 
     public IEnumerator RevealSelf()
     {
+        // Resetting the timer on each entry delays the re-hide by revealTimerMax seconds after
+        // the player leaves.
+        revealTimer = revealTimerMax;
         if (isRevealing == false)
         {
             isRevealing = true;
-            // Resetting the timer delays the re-hide by revealTimerMax seconds after the player
-            // leaves.
-            revealTimer = revealTimerMax;
             while (alphacolor > 0)
             {
                 // Alpha can end slightly below 0; the loop stops once it is 0 or less.

@@ -76,17 +76,17 @@ public class GameTests
         StandAt(0f, 0.5f);
         Play(3, "Right");
         Assert.Equal("walk", State(Scenes.playerAnimator));
-        Assert.Equal(Scenes.player.walkspeed * Time.deltaTime, Velocity.x);
+        Assert.Equal(Scenes.player.walkspeed, Velocity.x);
         Play(3, "Right", "Run");
         Assert.Equal("run", State(Scenes.playerAnimator));
-        Assert.Equal(Scenes.player.runspeed * Time.deltaTime, Velocity.x);
+        Assert.Equal(Scenes.player.runspeed, Velocity.x);
         Play(3, "Right");
         Assert.Equal("walk", State(Scenes.playerAnimator));
         Play(3);
         Assert.Equal("idle", State(Scenes.playerAnimator));
         Assert.Equal(0f, Velocity.x);
         Play(3, "Left");
-        Assert.Equal(-Scenes.player.walkspeed * Time.deltaTime, Velocity.x);
+        Assert.Equal(-Scenes.player.walkspeed, Velocity.x);
         Play(2, "Left", "Right");
         Assert.Equal("idle", State(Scenes.playerAnimator));
     }
