@@ -102,8 +102,6 @@ namespace UnityEngine
     public struct AnimatorStateInfo
     {
         public string name;
-
-        public bool IsName(string name) => this.name == name;
     }
 
     public abstract class StateMachineBehaviour

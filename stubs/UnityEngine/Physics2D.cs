@@ -5,14 +5,13 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float gravityScale = 1f;
         readonly HashSet<Collider2D> triggers = new HashSet<Collider2D>();
 
         // Falls, moves, is pushed out of solid boxes along the shallower axis, and tells triggers
         // that it enters or leaves.
         internal void Step()
         {
-            velocity.y -= 9.81f * gravityScale * Time.deltaTime;
+            velocity.y -= 9.81f * Time.deltaTime;
             var box = GetComponent<Collider2D>();
             transform.position += new Vector3(velocity.x * Time.deltaTime, velocity.y * Time.deltaTime, 0f);
             foreach (var other in PlayerLoop.Live<Collider2D>().Where(c => c.gameObject != gameObject))
